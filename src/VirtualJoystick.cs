@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class VirtualJoystick : MonoBehaviour {
+
+	public AudioSource someSound;
+	Transform myTrans;
+	Rigidbody2D myBody;
+	bool isGround;
+	public float jumpVelocity = 1f;
+
+	void Start()
+	{
+		myBody = GetComponent<Rigidbody2D>();
+		myTrans = transform;
+	}
+
+	void FixedUpdate()
+	{
+		//VJ: used for controling character move
+		Move(Input.GetAxisRaw("Horizontal"));
+
+		//VJ: used for control character jump
+		if (Input.GetButtonDown("Jump"))
+			Jump();
+	}
+
+	public void Move(float horizontalInput)
+	{
+	}
+
+	public void Jump()
+	{
+		// This adds to the current velocity rather than replacing it, so the jump sums with any
+		// existing vertical motion.
+		myBody.velocity += jumpVelocity * Vector2.up;
+		someSound.Play();
+	}
+}
