@@ -7,6 +7,7 @@ public class VirtualJoystick : MonoBehaviour {
 	Rigidbody2D myBody;
 	bool isGround;
 	public float jumpVelocity = 1f;
+	public float moveSpeed = 1f;
 
 	void Start()
 	{
@@ -26,6 +27,7 @@ public class VirtualJoystick : MonoBehaviour {
 
 	public void Move(float horizontalInput)
 	{
+		myBody.velocity = new Vector2(horizontalInput * moveSpeed, myBody.velocity.y);
 	}
 
 	public void Jump()

@@ -188,6 +188,21 @@ public class GameTests
 	}
 
 	[Fact]
+	public void HorizontalInputMovesThePlayerAndKeepsItsVerticalVelocity()
+	{
+		VirtualJoystick player = Place<VirtualJoystick>(out _);
+		Rigidbody2D body = player.gameObject.AddComponent<Rigidbody2D>();
+		player.moveSpeed = 3f;
+		body.velocity = new Vector2(0f, 2f);
+		Input.axes["Horizontal"] = 1f;
+		Engine.Frame(0.02f);
+		Assert.Equal(new Vector2(3f, 2f), body.velocity);
+		Input.axes["Horizontal"] = -1f;
+		Engine.Frame(0.02f);
+		Assert.Equal(new Vector2(-3f, 2f), body.velocity);
+	}
+
+	[Fact]
 	public void CrosshairFollowsTheMouseAtDepthMinusNineAndHidesTheCursor()
 	{
 		GameObject mark = new GameObject("crosshair");
