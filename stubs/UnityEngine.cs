@@ -246,7 +246,7 @@ namespace UnityEngine
 	// The host's part: the scene's objects, and the frame that the engine runs over them.
 	public static class Engine
 	{
-		public static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<KeyValuePair<IEnumerator, float>> waiting = new List<KeyValuePair<IEnumerator, float>>();
 		static float scaledTime;
 
