@@ -73,6 +73,8 @@ Engine.Frame(0.02f);
 Console.WriteLine("Player moving right: velocity " + body.velocity);
 Input.buttonsDown.Add("Jump");
 Engine.Frame(0.02f);
+// The press is kept for the next frame's physics step.
+Engine.Frame(0.02f);
 Console.WriteLine("Player jumped: velocity " + body.velocity);
 
 // The crosshair follows the mouse.

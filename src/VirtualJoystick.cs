@@ -6,6 +6,7 @@ public class VirtualJoystick : MonoBehaviour {
 	Transform myTrans;
 	Rigidbody2D myBody;
 	bool isGround;
+	bool jumpPressed;
 	public float jumpVelocity = 1f;
 	public float moveSpeed = 1f;
 
@@ -21,8 +22,18 @@ public class VirtualJoystick : MonoBehaviour {
 		Move(Input.GetAxisRaw("Horizontal"));
 
 		//VJ: used for control character jump
-		if (Input.GetButtonDown("Jump"))
+		if (jumpPressed)
+		{
+			jumpPressed = false;
 			Jump();
+		}
+	}
+
+	void Update()
+	{
+		//VJ: keep a jump press for the next physics step, as a frame may run none
+		if (Input.GetButtonDown("Jump"))
+			jumpPressed = true;
 	}
 
 	public void Move(float horizontalInput)

@@ -249,6 +249,9 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<KeyValuePair<IEnumerator, float>> waiting = new List<KeyValuePair<IEnumerator, float>>();
 		static float scaledTime;
+		// Scaled time not yet run as physics steps, one every fixedStep seconds as in Unity.
+		static float physicsTime;
+		const float fixedStep = 0.02f;
 
 		public static void Frame(float seconds)
 		{
@@ -265,8 +268,10 @@ namespace UnityEngine
 				b.started = true;
 				b.Send("Start");
 			}
-			foreach (MonoBehaviour b in all)
-				b.Send("FixedUpdate");
+			// A frame shorter than a step runs no FixedUpdate; a longer one may run several.
+			for (physicsTime += seconds * Time.timeScale; physicsTime >= fixedStep; physicsTime -= fixedStep)
+				foreach (MonoBehaviour b in all)
+					b.Send("FixedUpdate");
 			foreach (MonoBehaviour b in all)
 				b.Send("Update");
 			// WaitForSeconds counts scaled time, so a timeScale of 0 holds it.
@@ -295,6 +300,7 @@ namespace UnityEngine
 			objects.Clear();
 			waiting.Clear();
 			scaledTime = 0f;
+			physicsTime = 0f;
 			Time.timeScale = 1f;
 			Cursor.visible = true;
 			Application.loadedLevelName = null;

@@ -183,8 +183,14 @@ public class GameTests
 		Assert.False(sound.isPlaying);
 		Input.buttonsDown.Add("Jump");
 		Engine.Frame(0.02f);
+		Engine.Frame(0.02f);
 		Assert.Equal(5.5f, body.velocity.y);
 		Assert.True(sound.isPlaying);
+		// A press on a frame too short for a physics step still jumps.
+		Input.buttonsDown.Add("Jump");
+		Engine.Frame(0.01f);
+		Engine.Frame(0.01f);
+		Assert.Equal(9.5f, body.velocity.y);
 	}
 
 	[Fact]
