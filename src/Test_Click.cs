@@ -25,7 +25,7 @@ public class Test_Click : MonoBehaviour {
 				// It unpauses time in case the pause toggle had stopped it.
 				Time.timeScale =1;
 				someSound.Play();
-				Instantiate(PS,transform.position,new Quaternion(0,0,0,1));
+				Instantiate(PS,transform.position,Quaternion.identity);
 			Destroy(this.gameObject);	
 		}
 	}

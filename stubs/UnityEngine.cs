@@ -169,6 +169,8 @@ namespace UnityEngine
 			this.z = z;
 			this.w = w;
 		}
+
+		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 	}
 
 	// What a player's devices would give: the host's part sets these.
