@@ -257,6 +257,8 @@ namespace UnityEngine
 
 		public static void Frame(float seconds)
 		{
+			// The frame's scaled time, read once as Unity does, for the physics steps and the waits.
+			float scaledSeconds = seconds * Time.timeScale;
 			List<MonoBehaviour> all = new List<MonoBehaviour>();
 			foreach (GameObject o in objects.ToArray())
 				foreach (Component c in o.components)
@@ -271,13 +273,13 @@ namespace UnityEngine
 				b.Send("Start");
 			}
 			// A frame shorter than a step runs no FixedUpdate; a longer one may run several.
-			for (physicsTime += seconds * Time.timeScale; physicsTime >= fixedStep; physicsTime -= fixedStep)
+			for (physicsTime += scaledSeconds; physicsTime >= fixedStep; physicsTime -= fixedStep)
 				foreach (MonoBehaviour b in all)
 					b.Send("FixedUpdate");
 			foreach (MonoBehaviour b in all)
 				b.Send("Update");
 			// WaitForSeconds counts scaled time, so a timeScale of 0 holds it.
-			scaledTime += seconds * Time.timeScale;
+			scaledTime += scaledSeconds;
 			foreach (KeyValuePair<IEnumerator, float> w in waiting.ToArray())
 				if (w.Value <= scaledTime)
 				{
